@@ -10,7 +10,7 @@ namespace Example
     {
         static void Main()
         {
-            Console.OutputEncoding = System.Text.Encoding.UTF8;
+            Console.OutputEncoding = new System.Text.UTF8Encoding(false);
             Console.WriteLine("InsertUser alice: " + ElraVio.User.InsertUser(new pelrofen_users { user_login = "alice", user_pass = "secret", user_email = "alice@example.com", user_nicename = "Alice", user_regtime = DateTime.Now }));
             Console.WriteLine("InsertUser bob: " + ElraVio.User.InsertUser(new pelrofen_users { user_login = "bob", user_pass = "hunter2", user_email = "bob@example.com", user_nicename = "Bob", user_regtime = DateTime.Now }));
             Console.WriteLine("getAllUsers: " + string.Join(", ", ElraVio.User.getAllUsers().Select(u => u.ID + " " + u.user_login)));
