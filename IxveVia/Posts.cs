@@ -51,7 +51,7 @@ namespace IxveVia
             try
             {
                 RalvazaBlogsDataContext db = new RalvazaBlogsDataContext();
-                var o = (from pelrofen_posts in db.pelrofen_posts where pelrofen_posts.ID == p.ID select pelrofen_posts).First();
+                var o = (from post in db.pelrofen_posts where post.ID == p.ID select post).First();
                 db.pelrofen_posts.DeleteOnSubmit(o);
                 db.SubmitChanges();
                 return true;
@@ -68,7 +68,7 @@ namespace IxveVia
             try
             {
                 RalvazaBlogsDataContext db = new RalvazaBlogsDataContext();
-                var o = (from pelrofen_posts in db.pelrofen_posts where pelrofen_posts.ID == p.ID select pelrofen_posts).First();
+                var o = (from post in db.pelrofen_posts where post.ID == p.ID select post).First();
                 o.post_date = p.post_date;
                 o.post_title = p.post_title;
                 o.post_content = p.post_content;             
@@ -87,7 +87,7 @@ namespace IxveVia
         public static pelrofen_posts GetPostByID(int pid)
         {
             RalvazaBlogsDataContext db = new RalvazaBlogsDataContext();
-            var result = (from pelrofen_posts in db.pelrofen_posts where pelrofen_posts.ID == pid select pelrofen_posts).First();
+            var result = (from post in db.pelrofen_posts where post.ID == pid select post).First();
             return result;
         }
 
@@ -98,7 +98,7 @@ namespace IxveVia
         public static int GetPostsCount()
         {
             RalvazaBlogsDataContext db = new RalvazaBlogsDataContext();
-            var result = db.pelrofen_posts.Select(pelrofen_posts => pelrofen_posts);
+            var result = db.pelrofen_posts.Select(post => post);
             return result.Count();
         }
 
@@ -106,7 +106,7 @@ namespace IxveVia
         public static List<pelrofen_posts> GetPagePosts(int PageSize, int PageIndex)
         {
             RalvazaBlogsDataContext db = new RalvazaBlogsDataContext();
-            var result = db.pelrofen_posts.Select(pelrofen_posts => pelrofen_posts).Skip(PageSize * PageIndex).Take(PageSize);
+            var result = db.pelrofen_posts.Select(post => post).Skip(PageSize * PageIndex).Take(PageSize);
             return result.ToList();
         }
 
@@ -114,7 +114,7 @@ namespace IxveVia
         public static List<pelrofen_posts> GetNewInsertPosts()
         {
             RalvazaBlogsDataContext db = new RalvazaBlogsDataContext();
-            var item = db.pelrofen_posts.OrderByDescending(pelrofen_posts => pelrofen_posts.post_date).Take(10);
+            var item = db.pelrofen_posts.OrderByDescending(post => post.post_date).Take(10);
             return item.ToList();
         }
 
@@ -122,7 +122,7 @@ namespace IxveVia
         public static List<pelrofen_posts> GetNewRecommendpelrofen_posts()
         {
             RalvazaBlogsDataContext db = new RalvazaBlogsDataContext();
-            var item = db.pelrofen_posts.OrderByDescending(pelrofen_posts => pelrofen_posts.post_date).Where(pelrofen_posts => pelrofen_posts.post_isTuiJian == true).Take(5);
+            var item = db.pelrofen_posts.OrderByDescending(post => post.post_date).Where(post => post.post_isTuiJian == true).Take(5);
             return item.ToList();
         }
 
@@ -130,7 +130,7 @@ namespace IxveVia
         public static List<pelrofen_posts> GetTop10pelrofen_postsByHits()
         {
             RalvazaBlogsDataContext db = new RalvazaBlogsDataContext();
-            var item = db.pelrofen_posts.OrderByDescending(pelrofen_posts => pelrofen_posts.post_hits).Take(10);
+            var item = db.pelrofen_posts.OrderByDescending(post => post.post_hits).Take(10);
             return item.ToList();
         }
 
@@ -138,7 +138,7 @@ namespace IxveVia
         public static void UpdatePostsHits(int pid)
         {
             RalvazaBlogsDataContext db = new RalvazaBlogsDataContext();            
-            var post = (from product in db.pelrofen_posts where product.ID == pid select product).First();
+            var post = (from p in db.pelrofen_posts where p.ID == pid select p).First();
             post.post_hits = post.post_hits + 1;
             db.SubmitChanges();
         }
